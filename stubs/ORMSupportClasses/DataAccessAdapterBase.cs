@@ -122,7 +122,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 		public void Dispose()
 		{
-			_physicalTransaction?.Dispose();
 			_activeConnection?.Dispose();
 			_activeConnection = null;
 		}

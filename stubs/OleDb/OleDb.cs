@@ -10,7 +10,7 @@ namespace System.Data.OleDb
 		{
 		}
 
-		protected override DbCommand CreateDbCommand() => new OleDbCommand { Connection = this };
+		public override SqliteCommand CreateCommand() => new OleDbCommand { Connection = this, Transaction = Transaction };
 	}
 
 	public class OleDbCommand : SqliteCommand
