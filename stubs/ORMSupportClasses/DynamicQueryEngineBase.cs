@@ -83,7 +83,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		{
 			if(_derivedTableAliases.Contains(field.ObjectAlias))
 			{
-				return QuoteName(field.ObjectAlias) + "." + QuoteName(field.Alias);
+				return QuoteName(field.ObjectAlias) + "." + QuoteName(field.Name);
 			}
 			return (string.IsNullOrEmpty(field.ObjectAlias) ? CreateObjectName(persistenceInfo) : QuoteName(field.ObjectAlias)) + "." + QuoteName(persistenceInfo.SourceColumnName);
 		}
