@@ -32,7 +32,14 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		protected EntityBase2(SerializationInfo info, StreamingContext context)
 		{
 			LLBLGenProEntityName = info.GetString("name");
-			Fields = (IEntityFields2)info.GetValue("fields", typeof(IEntityFields2));
+			Fields = GetEntityFactory().CreateFields();
+			object[] values = (object[])info.GetValue("values", typeof(object[]));
+			bool[] changed = (bool[])info.GetValue("changed", typeof(bool[]));
+			for(int i = 0; i < Fields.Count; i++)
+			{
+				Fields[i].CurrentValue = values[i];
+				Fields[i].IsChanged = changed[i];
+			}
 			IsNew = info.GetBoolean("isNew");
 		}
 
@@ -46,7 +53,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			info.AddValue("name", LLBLGenProEntityName);
-			info.AddValue("fields", Fields);
+			info.AddValue("values", Fields.Select(f => f.CurrentValue).ToArray());
+			info.AddValue("changed", Fields.Select(f => f.IsChanged).ToArray());
 			info.AddValue("isNew", IsNew);
 		}
 	}
@@ -86,9 +94,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	}
 
 	[Serializable]
-	public abstract class EntityCollectionBase2<TEntity> : Collection<TEntity>, IEntityCollection2, ISerializable
+	public abstract class EntityCollectionBase2<TEntity> : Collection<TEntity>, IEntityCollection2, ISerializable, IDeserializationCallback
 		where TEntity : EntityBase2, IEntity2
 	{
+		private TEntity[] _deserializedEntities;
+
 		protected EntityCollectionBase2(IEntityFactory2 entityFactoryToUse)
 		{
 			EntityFactoryToUse = entityFactoryToUse;
@@ -101,7 +111,12 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		protected EntityCollectionBase2(SerializationInfo info, StreamingContext context)
 		{
 			EntityFactoryToUse = (IEntityFactory2)info.GetValue("factory", typeof(IEntityFactory2));
-			foreach(TEntity entity in (TEntity[])info.GetValue("entities", typeof(TEntity[])))
+			_deserializedEntities = (TEntity[])info.GetValue("entities", typeof(TEntity[]));
+		}
+
+		void IDeserializationCallback.OnDeserialization(object sender)
+		{
+			foreach(TEntity entity in _deserializedEntities)
 			{
 				Add(entity);
 			}

@@ -16,7 +16,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		int FieldIndex { get; }
 	}
 
-	[Serializable]
 	public class FieldInfo : IFieldInfo
 	{
 		public FieldInfo(string containingObjectName, string name, Type dataType, bool isPrimaryKey, int fieldIndex)
@@ -47,7 +46,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	{
 	}
 
-	[Serializable]
 	public class EntityField2 : IEntityField2
 	{
 		private readonly IFieldInfo _info;
@@ -89,7 +87,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		void DefineField(IEntityField2 fieldToDefine, int index, string alias, string objectAlias, AggregateFunction aggregateFunctionToApply);
 	}
 
-	[Serializable]
 	public class EntityFields2 : IEntityFields2
 	{
 		private readonly IEntityField2[] _fields;

@@ -48,7 +48,7 @@ namespace LLBLGenTest.TypedListClasses
 		/// <param name="context"></param>
 		protected OrderDetailsTypedList(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
-			if(SerializationHelper.Optimization == SerializationOptimization.Fast)
+			if(SerializationHelper.Optimization == SerializationOptimization.None)
 			{
 				InitMembers();
 				BuildResultset();
