@@ -86,10 +86,9 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public abstract IPredicateExpression GetEntityTypeFilter(bool negate, string objectAlias);
 	}
 
-	public interface IEntityCollection2 : System.Collections.IEnumerable
+	public interface IEntityCollection2
 	{
 		IEntityFactory2 EntityFactoryToUse { get; }
-		int Count { get; }
 		void Add(IEntity2 entity);
 	}
 

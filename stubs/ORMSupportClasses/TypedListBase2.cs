@@ -18,8 +18,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 	public interface ITypedListLgp2
 	{
-		IEntityFields2 GetFieldsInfo();
-		IRelationPredicateBucket GetRelationInfo();
 	}
 
 	[Serializable]
