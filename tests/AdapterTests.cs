@@ -180,7 +180,7 @@ namespace Tests
 		[Fact]
 		public void ComPlusContextAdapterSavesAndFetches()
 		{
-			Nwind.Configured.ToString();
+			Assert.NotNull(Nwind.Configured);
 			ComPlusAdapterContext context = new ComPlusAdapterContext();
 			DataAccessAdapter adapter = (DataAccessAdapter)context.Adapter;
 			object orderId = Nwind.SaveOrder(adapter, "Genf", "CH").Fields["OrderId"].CurrentValue;
