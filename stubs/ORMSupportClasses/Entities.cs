@@ -61,7 +61,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 	public interface IEntityFactoryCore
 	{
-		string ForEntityName { get; }
 	}
 
 	public interface IEntityFactory2 : IEntityFactoryCore
