@@ -13,10 +13,10 @@ namespace Example
 	{
 		public static void Main()
 		{
-			AppDomain.CurrentDomain.SetData("DataDirectory", AppContext.BaseDirectory);
+			AppDomain.CurrentDomain.SetData("DataDirectory", Path.GetTempPath());
 			using(DataAccessAdapter adapter = new DataAccessAdapter())
 			{
-				if(!File.Exists(Path.Combine(AppContext.BaseDirectory, "Nwind.mdb")))
+				if(!File.Exists(Path.Combine(Path.GetTempPath(), "Nwind.mdb")))
 				{
 					using(OleDbConnection connection = new OleDbConnection(adapter.ConnectionString))
 					{
