@@ -82,17 +82,17 @@ namespace LLBLGenTest.TypedListClasses
 		{
 			_customProperties = new Hashtable();
 			_fieldsCustomProperties = new Hashtable();
-			Hashtable tmp=null;
-			tmp = new Hashtable();
-			_fieldsCustomProperties.Add("OrderId", tmp);
-			tmp = new Hashtable();
-			_fieldsCustomProperties.Add("ProductId", tmp);
-			tmp = new Hashtable();
-			_fieldsCustomProperties.Add("Quantity", tmp);
-			tmp = new Hashtable();
-			_fieldsCustomProperties.Add("UnitPrice", tmp);
-			tmp = new Hashtable();
-			_fieldsCustomProperties.Add("Discount", tmp);
+			Hashtable fieldHashtable;
+			fieldHashtable = new Hashtable();
+			_fieldsCustomProperties.Add("OrderId", fieldHashtable);
+			fieldHashtable = new Hashtable();
+			_fieldsCustomProperties.Add("ProductId", fieldHashtable);
+			fieldHashtable = new Hashtable();
+			_fieldsCustomProperties.Add("Quantity", fieldHashtable);
+			fieldHashtable = new Hashtable();
+			_fieldsCustomProperties.Add("UnitPrice", fieldHashtable);
+			fieldHashtable = new Hashtable();
+			_fieldsCustomProperties.Add("Discount", fieldHashtable);
 		}
 
 		///<summary>Builds the relation set for this typed list.</summary>
@@ -219,28 +219,28 @@ namespace LLBLGenTest.TypedListClasses
 		}
 
 		/// <summary>Returns all rows in this typed list, typed as OrderDetailsRows.</summary>
-		public OrderDetailsRow[] Select()
+		public new OrderDetailsRow[] Select()
 		{
 			return (OrderDetailsRow[])base.Select();
 		}
 
 		/// <summary>Returns rows which obey the filter,
 		/// typed as OrderDetailsRow.</summary>
-		public OrderDetailsRow[] Select(string filterExpression)
+		public new OrderDetailsRow[] Select(string filterExpression)
 		{
 			return (OrderDetailsRow[])base.Select(filterExpression);
 		}
 
 		/// <summary>Returns rows which obey the filter while sorting on the sort string specified,
 		/// typed as OrderDetailsRow.</summary>
-		public OrderDetailsRow[] Select(string filterExpression, string sort)
+		public new OrderDetailsRow[] Select(string filterExpression, string sort)
 		{
 			return (OrderDetailsRow[])base.Select(filterExpression, sort);
 		}
 
 		/// <summary>Returns rows which obey the filter while sorting on the sort string specified and restricting the resulted rows to the
 		/// states specified, typed as OrderDetailsRow.</summary>
-		public OrderDetailsRow[] Select(string filterExpression, string sort, System.Data.DataViewRowState recordStates)
+		public new OrderDetailsRow[] Select(string filterExpression, string sort, System.Data.DataViewRowState recordStates)
 		{
 			return (OrderDetailsRow[])base.Select(filterExpression, sort, recordStates);
 		}
