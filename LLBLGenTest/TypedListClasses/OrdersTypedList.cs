@@ -192,7 +192,7 @@ namespace LLBLGenTest.TypedListClasses
         /// <returns>A cloned datatable instance with the same schema and data (if any) as this instance</returns>
 		public override DataTable Clone()
 		{
-			OrdersTypedList cloneToReturn = ((OrdersTypedList)(base.Clone()));
+			OrdersTypedList cloneToReturn = (OrdersTypedList)base.Clone();
 			cloneToReturn.InitMembers();
 			return cloneToReturn;
 		}
